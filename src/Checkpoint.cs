@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Checkpoint : MonoBehaviour
+{
+    public static void Reset()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Motorcycle_Controller : MonoBehaviour
+{
+    public static int points;
+    public bool accelerate, brake, leftORright, left, right;
+}
