@@ -126,13 +126,19 @@ public static class Scenes
         Button("No", ui.No, ui.resumePopup);
 
         // The game controller comes before the progress bar, whose Start looks for the spawned
-        // stage's finish post.
+        // stage's finish post. Holding Accelerate, the Yellow bike finishes stage one in 250 frames
+        // with the 40 points that the Black bike costs.
         GameController game = Object<GameController>("Game Controller");
         GameObject[] bikes = new GameObject[5], stages = new GameObject[15];
         for (int i = 0; i < 5; i++)
         {
             bikes[i] = new GameObject(Bikes[i] + " Bike") { tag = "Current" };
-            bikes[i].AddComponent<Motorcycle_Controller>();
+            Motorcycle_Controller controller = bikes[i].AddComponent<Motorcycle_Controller>();
+            controller.topSpeed = 10 + 2 * i;
+            controller.acceleration = 5;
+            controller.braking = 10;
+            controller.tiltSpeed = 90;
+            controller.levelSpeed = 45;
             Engine.Asset(bikes[i]);
         }
         for (int i = 0; i < 15; i++)
