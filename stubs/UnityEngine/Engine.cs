@@ -58,7 +58,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour behaviour in objects.ToList().SelectMany(Behaviours).Where(b => b.started).ToList())
             {
-                if (behaviour.gameObject.activeInHierarchy && !behaviour.destroyed)
+                if (behaviour.gameObject.activeInHierarchy)
                 {
                     Call(behaviour, "Update");
                 }
@@ -80,7 +80,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Behaviours(GameObject obj)
         {
-            return obj.activeInHierarchy && !obj.destroyed ? obj.components.OfType<MonoBehaviour>().ToList() : Enumerable.Empty<MonoBehaviour>();
+            return obj.activeInHierarchy ? obj.components.OfType<MonoBehaviour>().ToList() : Enumerable.Empty<MonoBehaviour>();
         }
 
         static void Call(MonoBehaviour behaviour, string message)
