@@ -42,7 +42,7 @@ namespace UnityEngine
                 }
                 copy.components.Add(clone);
             }
-            foreach (Transform child in original.transform.children.ToList())
+            foreach (Transform child in original.transform.children)
             {
                 Copy(child.gameObject, copy.transform);
             }
