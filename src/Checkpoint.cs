@@ -12,8 +12,12 @@ public class Checkpoint : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (isPassed)
+        {
+            return;
+        }
         GameObject bike = GameObject.FindGameObjectWithTag("Current");
-        if (!isPassed && bike && bike.transform.position.x >= transform.position.x)
+        if (bike && bike.transform.position.x >= transform.position.x)
         {
             isPassed = true;
             // The kept copy is inactive, so nothing finds it until Reset brings a copy of it back.

@@ -71,7 +71,8 @@ public class Motorcycle_Controller : MonoBehaviour
             points = (int)transform.position.x;
         }
 
-        if (Tilt() > 90 || Tilt() < -90)
+        float tilt = Tilt();
+        if (tilt > 90 || tilt < -90)
         {
             // Crashed: the player may resume from a checkpoint or give up.
             isOver = true;
