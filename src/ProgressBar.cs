@@ -23,10 +23,10 @@ public class ProgressBar : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The distance still left to the finish post, not a percentage. Example: a length of 200
+        // The distance still left to the finish post. Example: a length of 200
         // with 50 left gives 75.
-        float rawPercentage = endPos.transform.position.x - player.transform.position.x;
-        float distanceTraveled = distance - rawPercentage;
+        float distanceLeft = endPos.transform.position.x - player.transform.position.x;
+        float distanceTraveled = distance - distanceLeft;
         progressBar.value = (distanceTraveled / distance) * 100;
     }
 }
