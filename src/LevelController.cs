@@ -49,7 +49,7 @@ public class LevelController : MonoBehaviour
     /// Maps stage button names to level numbers 1 to 15, the same mapping as the switch in
     /// SelectStage.
     /// </summary>
-    private static Dictionary<string, int> pi = new Dictionary<string, int>
+    private static Dictionary<string, int> levelByButtonName = new Dictionary<string, int>
     {
         {"Button", 1 },
         {"Button (1)", 2 },
@@ -86,8 +86,7 @@ public class LevelController : MonoBehaviour
         text.SetActive(true);
         // The stage is taken from the clicked button's name, so renaming a button breaks its
         // mapping. An unknown name leaves the previous level in place.
-        string me = EventSystem.current.currentSelectedGameObject.name;
-        switch (me)
+        switch (EventSystem.current.currentSelectedGameObject.name)
         {
             case "Button": PlayerPrefs.SetInt("Current Level", 1); break;
             case "Button (1)": PlayerPrefs.SetInt("Current Level", 2); break;
