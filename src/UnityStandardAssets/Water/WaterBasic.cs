@@ -10,15 +10,15 @@ namespace UnityStandardAssets.Water
 	{
 		private void Update()
 		{
-			Renderer component = base.GetComponent<Renderer>();
+			Renderer waterRenderer = GetComponent<Renderer>();
 			// Returns quietly when the renderer or material is missing, which keeps edit-mode
 			// updates harmless.
-			if (!component)
+			if (!waterRenderer)
 			{
 				return;
 			}
 			// The shared material is changed, so every renderer using it scrolls together.
-			Material sharedMaterial = component.sharedMaterial;
+			Material sharedMaterial = waterRenderer.sharedMaterial;
 			if (!sharedMaterial)
 			{
 				return;
